@@ -13,7 +13,6 @@ public static class Player {
     /// The scene's components, by class name.
     /// </summary>
     public static readonly Dictionary<string, MonoBehaviour> Scene = new Dictionary<string, MonoBehaviour>();
-    private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     public static void Main() {
         Run(Console.In);
@@ -54,7 +53,7 @@ public static class Player {
         }
         foreach(var method in new[] { "Awake", "Start" }) {
             foreach(var component in Scene.Values) {
-                component.GetType().GetMethod(method, Members)?.Invoke(component, null);
+                component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
             }
         }
     }
