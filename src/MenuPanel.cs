@@ -25,12 +25,12 @@ public class MenuPanel: PanelBase<MenuPanel> {
     private void OnBtnShopClick() {
         AudioSourceManager.Instance.PlayButtonSound
             (Other.buttonClick);
-        PanelBase<ShopPanel>.Instance.Show(true);
+        ShopPanel.Instance.Show(true);
     }
     private void OnBtnSetClick() {
         AudioSourceManager.Instance.PlayButtonSound
             (Other.buttonClick);
-        PanelBase<SetPanel>.Instance.Show();
+        SetPanel.Instance.Show();
     }
     ///<summary>
     ///显示菜单和玩家的物品, 再弹出宣传面板
@@ -40,6 +40,6 @@ public class MenuPanel: PanelBase<MenuPanel> {
         txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
         txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
         txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
-        PanelBase<PopuPanel>.Instance.Show();
+        PopuPanel.Instance.Show();
     }
 }

@@ -111,7 +111,7 @@ public class SetPanel: PanelBase<SetPanel> {
     public override void Hide() {
         //调用基类的设置面板隐藏
         base.Hide();
-        if(PanelBase<MenuPanel>.Instance.UIGameObject.activeSelf) {
+        if(MenuPanel.Instance.UIGameObject.activeSelf) {
         }
     }
 }

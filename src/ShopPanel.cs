@@ -121,15 +121,15 @@ public class ShopPanel: PanelBase<ShopPanel> {
             PlayerProxy.Instance.AddMedikit(MedititNum);
             // Only the first active panel in the order LevelPanel, WeaponPanel, MenuPanel gets its
             // counters refreshed.
-            if(PanelBase<LevelPanel>.Instance.UIGameObject.activeSelf == true) {
-                PanelBase<LevelPanel>.Instance.txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
-                PanelBase<LevelPanel>.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
-            } else if(PanelBase<WeaponPanel>.Instance.UIGameObject.activeSelf == true) {
-                PanelBase<WeaponPanel>.Instance.txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
-                PanelBase<WeaponPanel>.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
-            } else if(PanelBase<MenuPanel>.Instance.UIGameObject.activeSelf == true) {
-                PanelBase<MenuPanel>.Instance.txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
-                PanelBase<MenuPanel>.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
+            if(LevelPanel.Instance.UIGameObject.activeSelf == true) {
+                LevelPanel.Instance.txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
+                LevelPanel.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
+            } else if(WeaponPanel.Instance.UIGameObject.activeSelf == true) {
+                WeaponPanel.Instance.txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
+                WeaponPanel.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
+            } else if(MenuPanel.Instance.UIGameObject.activeSelf == true) {
+                MenuPanel.Instance.txtPlayerMedikit.text = PlayerProxy.Instance.Medikit.ToString();
+                MenuPanel.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
             }
         }else {
             MessageWindow.Instance.ShowMessage("There's not enough coins");
@@ -170,15 +170,15 @@ public class ShopPanel: PanelBase<ShopPanel> {
         // which counters refresh.
         if(PlayerProxy.Instance.GetCoins(GrenadeNum * 300)) {
             PlayerProxy.Instance.AddGrenade(GrenadeNum);
-            if(PanelBase<LevelPanel>.Instance.UIGameObject.activeSelf == true) {
-                PanelBase<LevelPanel>.Instance.txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
-                PanelBase<LevelPanel>.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
-            } else if(PanelBase<WeaponPanel>.Instance.UIGameObject.activeSelf == true) {
-                PanelBase<WeaponPanel>.Instance.txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
-                PanelBase<WeaponPanel>.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
-            } else if(PanelBase<MenuPanel>.Instance.UIGameObject.activeSelf == true) {
-                PanelBase<MenuPanel>.Instance.txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
-                PanelBase<MenuPanel>.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
+            if(LevelPanel.Instance.UIGameObject.activeSelf == true) {
+                LevelPanel.Instance.txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
+                LevelPanel.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
+            } else if(WeaponPanel.Instance.UIGameObject.activeSelf == true) {
+                WeaponPanel.Instance.txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
+                WeaponPanel.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
+            } else if(MenuPanel.Instance.UIGameObject.activeSelf == true) {
+                MenuPanel.Instance.txtPlayerGrenade.text = PlayerProxy.Instance.Grenade.ToString();
+                MenuPanel.Instance.txtPlayerCoins.text = PlayerProxy.Instance.Coins.ToString();
             }
         }else {
             MessageWindow.Instance.ShowMessage("There's not enough coins");

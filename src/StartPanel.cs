@@ -56,7 +56,7 @@ public class StartPanel: PanelBase<StartPanel> {
         if(!GameRoot.Instance.firstMenu)
         {
             Hide();
-            PanelBase<MenuPanel>.Instance.Show();
+            MenuPanel.Instance.Show();
         }
         AudioSourceManager.Instance.PlayBackGroundMusic
             (Other.BGM);
@@ -67,7 +67,7 @@ public class StartPanel: PanelBase<StartPanel> {
     ///</summary>
     private void OnBtnPlayClick() {
         this.Hide();
-        PanelBase<MenuPanel>.Instance.Show();
+        MenuPanel.Instance.Show();
         //播放开始按钮的音效
         AudioSourceManager.Instance.PlayButtonSound
             (Other.buttonClick);
@@ -105,12 +105,12 @@ public class StartPanel: PanelBase<StartPanel> {
         AudioSourceManager.Instance.PlayButtonSound
             (Other.buttonClick);
         // Passing true runs MoreGame instead of opening the share panel.
-        PanelBase<SharePanel>.Instance.Show(true);
+        SharePanel.Instance.Show(true);
     }
 
     private void ShowSharePanel() {
         
-        PanelBase<SharePanel>.Instance.Show(false);
+        SharePanel.Instance.Show(false);
     }
 
     private IEnumerator Progress() {

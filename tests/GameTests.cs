@@ -70,7 +70,7 @@ public class GameTests {
     [Fact]
     public void Popup_ShowsMatchingPromoOpensItsGameAndStopsAfterFourShows() {
         Click("StartPanel.btnPlay");
-        var popup = PanelBase<PopuPanel>.Instance;
+        var popup = PopuPanel.Instance;
         var index = Array.IndexOf(popup.icons, popup.imgIcon3.sprite);
         Assert.Same(popup.xcs[index], popup.imgXc3.sprite);
         Click("PopuPanel.btnGame3", "PopuPanel.btnClose");
@@ -87,7 +87,7 @@ public class GameTests {
     [Fact]
     public void StorePages_OpenTheFirstAndSecondGameAndTheStudioPage() {
         Click("StartPanel.btnGame1", "StartPanel.btnGame2", "StartPanel.btnOpenWeb");
-        PanelBase<SharePanel>.Instance.Show(false);
+        SharePanel.Instance.Show(false);
         Click("SharePanel.btnGame1", "SharePanel.btnGame2");
         var first = "market://details?id=" + Games[0];
         var second = "market://details?id=" + Games[1];
@@ -185,7 +185,7 @@ public class GameTests {
 
     [Fact]
     public void ShopOpen_LogsActiveOrPassiveAndBulletsLogTheirTodo() {
-        PanelBase<ShopPanel>.Instance.Show(false);
+        ShopPanel.Instance.Show(false);
         Click("ShopPanel.btnGetBullets");
         Player.LoadScene();
         Click("StartPanel.btnPlay", "MenuPanel.btnShop");
