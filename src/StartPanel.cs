@@ -88,7 +88,7 @@ public class StartPanel: PanelBase<StartPanel> {
         (Other.buttonClick);
         // Invoke finds the method by name, so renaming ShowSharePanel breaks it; the quit
         // confirmation appears 0.2 s after the click.
-        base.Invoke("ShowSharePanel", 0.2f);
+        Invoke("ShowSharePanel", 0.2f);
     }
 
     private void OnBtnGameClick(int id) {
